@@ -17,7 +17,7 @@ public class AudioChanger : MonoBehaviour {
 		{
 			MyToggle.isOn=true;
 		}
-
+		SetAudio();
 	}
 
 	public void SetAudio()
@@ -29,5 +29,6 @@ public class AudioChanger : MonoBehaviour {
 		{
 			PlayerPrefs.SetInt("audioconf",0);
 		}
+		AudioListener.volume = MyToggle.isOn ? 1 : 0;
 	}
 }

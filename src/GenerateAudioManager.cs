@@ -7,7 +7,7 @@ public class GenerateAudioManager : MonoBehaviour {
 		// GameAds looks up the music by that same pattern.
 		if(!GameObject.Find(AudioPrefab.name+"(Clone)"))
 		{
-			Instantiate(AudioPrefab,transform.position,Quaternion.identity);
+			DontDestroyOnLoad(Instantiate(AudioPrefab,transform.position,Quaternion.identity));
 		}
 	}
 	

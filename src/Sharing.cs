@@ -39,7 +39,7 @@ public class Sharing : MonoBehaviour {
 					string strtext = newstr[0]+" "+ GetComponent<Player>().propiedades.distancia.ToString("0.00")+"m "+newstr[1];
 					if(strtext.Contains(" "))
 					{
-						strtext.Replace(" ","%20");
+						strtext = strtext.Replace(" ","%20");
 					}
 					Application.OpenURL(url_+strtext);
 				}
