@@ -177,7 +177,7 @@ namespace UnityEngine {
 		public Vector2 deltaPosition;
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Moved, Stationary }
 
 	public enum KeyCode { Escape }
 
