@@ -74,8 +74,8 @@ public static class Program {
 		Scenes.Run(1);
 		AudioSource musica = GameObject.Find("MusicGameplay(Clone)").GetComponent<AudioSource>();
 		Say($"video ad {AdColony.playing}: time scale {Time.timeScale}, music muted {musica.mute}");
-		AdColony.Close(true);
-		Say($"video closed: time scale {Time.timeScale}, music muted {musica.mute}");
+		AdColony.Close(false);
+		Say($"video skipped: time scale {Time.timeScale}, music muted {musica.mute}");
 		Menu.ResetLevel(0);
 		Scenes.Run(1);
 		Say($"reset: scene {Scene}, {Scenes.Get<Player>("Player").propiedades.distancia:0.00} m");

@@ -80,7 +80,7 @@ public static class Scenes {
 			pool.PickUpParticle = GameObject.Prefab("Sparks");
 			pool.EfectsSource = manager.AddComponent<AudioSource>();
 			pool.ClearSceneVolume = 0.5f;
-			pool.ExplosionClip = new AudioClip { name = "Boom" };
+			pool.ExplosionClip = new AudioClip { name = "Boom", length = 0.5f };
 			pool.PickUpClip = new AudioClip { name = "Pick" };
 			PowerUpManager powerups = manager.AddComponent<PowerUpManager>();
 			powerups.Powerupconsume = 20;

@@ -59,8 +59,8 @@ public class GameAds : MonoBehaviour {
 			{
 				GameAudio.mute=true;
 			}
-			// Gameplay pauses during the video. OnVideoTerminado resumes it only when the ad
-			// reports true, otherwise time stays at 0.
+			// Gameplay pauses during the video. OnVideoTerminado resumes it when the ad ends,
+			// finished or not.
 			Time.timeScale= 0;
 			AdColony.ShowVideoAd (ZoneidAppcolony);
 		}
@@ -79,14 +79,11 @@ public class GameAds : MonoBehaviour {
 
 	void OnVideoTerminado(bool estado)
 	{
-		// Se ejecuta cuando un Ad termina
-		if(estado)
+		// Se ejecuta cuando un Ad termina, visto entero o no
+		Time.timeScale= 1;
+		if(GameAudio!=null)
 		{
-			Time.timeScale= 1;
-			if(GameAudio!=null)
-			{
-				GameAudio.mute =false;
-			}
+			GameAudio.mute =false;
 		}
 	}
 

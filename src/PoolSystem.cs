@@ -42,7 +42,7 @@ public class PoolSystem : MonoBehaviour {
 
 	public void ClearScene()
 	{
-		// The lowered volume applies to the whole sweep and is put back afterwards.
+		// The lowered volume applies to the whole sweep and is put back once its explosion has played.
 		EfectsSource.volume = ClearSceneVolume;
 		bool playkillsound= false;
 		for (int i = 0; i < PooledObjects.Count; i++) {
@@ -61,6 +61,11 @@ public class PoolSystem : MonoBehaviour {
 				}
 			}
 		}
+		Invoke("RestoreVolume",ExplosionClip.length);
+	}
+
+	void RestoreVolume()
+	{
 		EfectsSource.volume = StartVolume;
 	}
 

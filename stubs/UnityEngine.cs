@@ -77,6 +77,9 @@ namespace UnityEngine {
 		bool awoken, started;
 		IEnumerator rutina;
 		float hasta;
+		List<(float, string)> llamadas = new List<(float, string)>();
+
+		public void Invoke(string method, float time) { llamadas.Add((Time.time + time, method)); }
 
 		public static void print(object message) { Debug.Log(message); }
 
@@ -95,6 +98,7 @@ namespace UnityEngine {
 				if (rutina != null) Resume();
 			}
 			Message("Update", null);
+			foreach (var l in llamadas.Where(l => Time.time >= l.Item1).ToList()) { llamadas.Remove(l); Message(l.Item2, null); }
 			if (rutina != null && Time.time >= hasta) Resume();
 		}
 
@@ -207,7 +211,7 @@ namespace UnityEngine {
 
 	public class UnityException : Exception { }
 
-	public class AudioClip : Object { }
+	public class AudioClip : Object { public float length; }
 
 	public class AudioListener : Component {
 		public static float volume = 1;

@@ -180,15 +180,15 @@ public class JobTests {
 	[Theory]
 	[InlineData(true)]
 	[InlineData(false)]
-	public void VideoAdPausesUntilItReportsTrue(bool estado) {
+	public void VideoAdPausesUntilItEndsFinishedOrSkipped(bool estado) {
 		Scenes.Run(3.2f);
 		Load("Gameplay");
 		Scenes.Get<GameAds>("Manager").MostrarAd();
 		AudioSource musica = GameObject.Find("MusicGameplay(Clone)").GetComponent<AudioSource>();
 		Assert.True(musica.mute && AdColony.playing != null);
 		AdColony.Close(estado);
-		Assert.Equal(estado ? 1 : 0, Time.timeScale);
-		Assert.Equal(!estado, musica.mute);
+		Assert.Equal(1, Time.timeScale);
+		Assert.False(musica.mute);
 	}
 
 	[Fact]
@@ -263,6 +263,7 @@ public class JobTests {
 		Pool.ClearScene();
 		Assert.All(Pool.PooledObjects, o => Assert.False(o.activeSelf));
 		Assert.Equal("Boom at 0.5", Pool.EfectsSource.played.Single());
+		Scenes.Run(0.55f);
 		Assert.Equal(1, Pool.EfectsSource.volume);
 	}
 
