@@ -10,7 +10,7 @@ public class GameAds : MonoBehaviour {
 
 	string menuad;
  
-	string ZoneidAppcolony = "YOUR_ADCOLONY_ZONE_ID";
+	string ZoneidAdColony = "YOUR_ADCOLONY_ZONE_ID";
 
 	IEnumerator Start () {
 
@@ -32,7 +32,7 @@ public class GameAds : MonoBehaviour {
 		}
 
 		AdColony.OnVideoFinished =OnVideoTerminado;
-		AdColony.Configure ("version:1.0,store:google", "YOUR_ADCOLONY_APP_ID",ZoneidAppcolony);
+		AdColony.Configure ("version:1.0,store:google", "YOUR_ADCOLONY_APP_ID",ZoneidAdColony);
 		OcultarBanner();
 		yield return new WaitForSeconds(1);
 			MenuAd();
@@ -54,7 +54,7 @@ public class GameAds : MonoBehaviour {
 
 	public void MostrarAd()
 	{
-		if (AdColony.IsVideoAvailable (ZoneidAppcolony)) {
+		if (AdColony.IsVideoAvailable (ZoneidAdColony)) {
 			if(GameAudio!=null)
 			{
 				GameAudio.mute=true;
@@ -62,7 +62,7 @@ public class GameAds : MonoBehaviour {
 			// Gameplay pauses during the video. OnVideoTerminado resumes it when the ad ends,
 			// finished or not.
 			Time.timeScale= 0;
-			AdColony.ShowVideoAd (ZoneidAppcolony);
+			AdColony.ShowVideoAd (ZoneidAdColony);
 		}
 	}
 

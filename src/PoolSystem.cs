@@ -18,7 +18,7 @@ public class PoolSystem : MonoBehaviour {
 
 	[HideInInspector]
 	public List<GameObject> PooledObjects= new List<GameObject>();
-	private List<GameObject> Aviable = new List<GameObject>();
+	private List<GameObject> Available = new List<GameObject>();
 
 
 	void Start () {
@@ -95,7 +95,7 @@ public class PoolSystem : MonoBehaviour {
 
 	/// <summary>
 	/// Returns a random inactive pooled object that is already activated, or null when none is
-	/// free. Aviable is scratch space and is emptied on every call.
+	/// free. Available is scratch space and is emptied on every call.
 	/// </summary>
 	public GameObject GetObject()
 	{
@@ -108,16 +108,16 @@ public class PoolSystem : MonoBehaviour {
 				{
 					if(!PooledObjects[i].activeInHierarchy)
 					{
-						Aviable.Add(PooledObjects[i]);
+						Available.Add(PooledObjects[i]);
 					}
 				}
 			}
-			if(Aviable.Count>0)
+			if(Available.Count>0)
 			{
-				obj = Aviable[Random.Range(0,Aviable.Count)];
+				obj = Available[Random.Range(0,Available.Count)];
 				obj.SetActive(true);
 			}
-			Aviable.Clear();
+			Available.Clear();
 		}
 		return obj;
 	}

@@ -66,8 +66,8 @@ public class Sharing : MonoBehaviour {
 	bool aplicacioninstalada(string nombrepaquete)
 	{
 		var unityplay = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-		var acivity = unityplay.GetStatic<AndroidJavaObject>("currentActivity");
-		var paquetes = acivity.Call<AndroidJavaObject>("getPackageManager");
+		var activity = unityplay.GetStatic<AndroidJavaObject>("currentActivity");
+		var paquetes = activity.Call<AndroidJavaObject>("getPackageManager");
 		AndroidJavaObject launchIntent = null;
 		try
 		{
