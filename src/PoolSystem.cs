@@ -32,7 +32,7 @@ public class PoolSystem : MonoBehaviour {
 	public void CreatePool(GameObject[] objects,int MaxObjects,Transform Parent)
 	{
 		int myObject = Random.Range(0,objects.Length);
-		GameObject obj = Instantiate(objects[myObject],GetPos(0),objects[myObject].transform.rotation) as GameObject;
+		GameObject obj = Instantiate(objects[myObject],GetPos(0),objects[myObject].transform.rotation);
 		if(Parent!=null)
 		{
 			obj.transform.parent = Parent;
@@ -128,8 +128,7 @@ public class PoolSystem : MonoBehaviour {
 	/// </summary>
 	public Vector3 GetPos(float fixedX)
 	{
-		Vector3 pos = Vector3.zero;
-		pos =Camera.main.ScreenToWorldPoint(new Vector3(Screen.width,Random.Range(0,Screen.height) ,30));
+		Vector3 pos =Camera.main.ScreenToWorldPoint(new Vector3(Screen.width,Random.Range(0,Screen.height) ,30));
 		GameObject Player = GameObject.FindGameObjectWithTag("Player");
 		 
 		if(Player!=null)
