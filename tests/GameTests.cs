@@ -12,8 +12,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Each test starts a new game at the Splash, built by the example's scene set-up.
-public class JobTests {
-	public JobTests() {
+public class GameTests {
+	public GameTests() {
 		PlayerPrefs.datos.Clear();
 		GameObject.scene.Clear();
 		Time.timeScale = 1;
